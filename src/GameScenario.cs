@@ -313,7 +313,7 @@ public class GameScenario : DRAVATROSingletone<GameScenario>
 		
 		index++;
 		name = "LEVEL "+index.ToString();
-		// This overtake level passes 1 in the argument slot where most levels pass 1200 to 15000;
+		// This overtake level passes a distance of 1 where most levels pass 1200 to 15000;
 		// several later overtake levels do the same.
 		ci = PlayerData.CarrierInfo.CreateCarrierInfoInstance(PlayerData.CarrierInfo.ECarrierInfoType.eOvertake, 115, 40, 1, "Desert", 1, 1, name, index, 23);
 		ci.SetPrices(4000, 4, 12);
@@ -599,7 +599,7 @@ public class GameScenario : DRAVATROSingletone<GameScenario>
 		vi.Price = 35000; vi.UpgradeCost = 300;
 		if (firstRunOnDevice)
 		{
-			// A Vector3 is assigned here. If the property is a Vector2, Unity converts it
+			// A Vector3 is assigned here. The property is a Vector2, so Unity converts it
 			// implicitly and drops z; the z of 48 given for the car below is lost the same way.
 			vi.BodyColorThumbPos = new Vector3(-210f, -18.42f);
 			vi.RimColorThumbPos = new Vector2(-41f, -134.5f);
